@@ -7,6 +7,5 @@ static class ApplicationConfiguration
         Application.EnableVisualStyles();
         // This must run before any window is created, which is why Main calls Initialize first.
         Application.SetCompatibleTextRenderingDefault(false);
-        Application.SetHighDpiMode(HighDpiMode.SystemAware);
     }
 }

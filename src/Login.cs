@@ -22,7 +22,7 @@ namespace scissorsPractice
         /// </summary>
         bool usbThreadEnabled;
         public static string portName = "";
-        IntPtr g_hDevice = -1;
+        IntPtr g_hDevice = (IntPtr)(-1);
         Thread usbThread;
         System.Timers.Timer timKeepMsg;
 
