@@ -135,13 +135,14 @@ public class TrainingTests : IDisposable
     [InlineData("busy", "HC06Running")]
     [InlineData("unpaired", "BluetoothPairingError")]
     [InlineData("no radio", "ConnectionFailedBluetooth")]
+    [InlineData("garbled", "ConnectionFailedUnknown")]
     public void ConnectionThatFailsEveryAttemptNamesTheCause(string device, string expected)
     {
         int port = Port;
         if (device == "silent") hc06.Stop();
         List($"{Address} {port} {(device == "unpaired" ? "unpaired" : "paired")} HC-06");
         if (device == "no radio") File.Delete(devices);
-        Settings.Default.deviceAddress = Address;
+        Settings.Default.deviceAddress = device == "garbled" ? "HC-06" : Address;
         if (device == "busy") Task.Run(() => { while (true) hc06.AcceptTcpClient().Close(); });
         OpenDialog();
         Click("btnConnect");
