@@ -64,19 +64,6 @@ namespace InTheHand.Net.Sockets
 
         internal readonly int Port;
 
-        public BluetoothDeviceInfo(BluetoothAddress address)
-        {
-            DeviceAddress = address;
-            DeviceName = address.ToString();
-            BluetoothDeviceInfo listed = BluetoothClient.ListedDevices()?.FirstOrDefault(d => d.DeviceAddress.Equals(address));
-            if (listed != null)
-            {
-                DeviceName = listed.DeviceName;
-                Authenticated = listed.Authenticated;
-                Port = listed.Port;
-            }
-        }
-
         internal BluetoothDeviceInfo(string line)
         {
             string[] fields = line.Split((char[])null, 4, StringSplitOptions.RemoveEmptyEntries);
@@ -112,12 +99,10 @@ namespace InTheHand.Net.Sockets
 
         public void Connect(BluetoothAddress address, Guid service)
         {
-            if (ListedDevices() == null)
-                throw new SocketException((int)SocketError.NetworkDown);
-            var device = new BluetoothDeviceInfo(address);
+            List<BluetoothDeviceInfo> inRange = ListedDevices() ?? throw new SocketException((int)SocketError.NetworkDown);
             // A device that is not in range, or does not answer, times out as over the air.
-            if (device.Port == 0)
-                throw new SocketException((int)SocketError.TimedOut);
+            BluetoothDeviceInfo device = inRange.FirstOrDefault(d => d.DeviceAddress.Equals(address))
+                ?? throw new SocketException((int)SocketError.TimedOut);
             if (!device.Authenticated)
                 throw new SocketException((int)SocketError.AccessDenied);
             var tcp = new TcpClient();
