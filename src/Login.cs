@@ -117,6 +117,7 @@ namespace scissorsPractice
                             if (iRes != 0)
                             {
                                 setLogInfo("LO65  Sys_Close failed", LocalManager.GetString("ReaderNotReady"), LocalManager.GetString("NotConnected"), "red");
+                                continue;
                             }
                         }
 

@@ -47,17 +47,18 @@ namespace scissorsPractice {
                 browser.CoreWebView2.Settings.IsZoomControlEnabled = true;
                 browser.CoreWebView2.Settings.AreDefaultContextMenusEnabled = true;
                 browser.CoreWebView2.Settings.AreDevToolsEnabled = true;
-                // This path depends on the working directory, not on the executable's folder.
-                string assetFolder = Path.Combine(Environment.CurrentDirectory, "html");
+                // The page files are copied beside the executable, whatever the working directory.
+                string assetFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html");
                 browser.CoreWebView2.SetVirtualHostNameToFolderMapping(
                     VIRTUAL_HOST,
                     assetFolder,
                     CoreWebView2HostResourceAccessKind.Allow
                 );
-                // Requests for a new window are cancelled and the link opens in this view instead.
+                // Requests for a new window are cancelled. A link to this game's own pages opens in
+                // this view instead; any other site is not opened, as it would reach the host object.
                 browser.CoreWebView2.NewWindowRequested += (s, cc) => {
                     cc.Handled = true;
-                    if (!string.IsNullOrEmpty(cc.Uri)) {
+                    if (!string.IsNullOrEmpty(cc.Uri) && cc.Uri.StartsWith($"https://{VIRTUAL_HOST}/", StringComparison.OrdinalIgnoreCase)) {
                         browser.CoreWebView2.Navigate(cc.Uri);
                     }
                 };
@@ -100,7 +101,7 @@ namespace scissorsPractice {
                             // BeginInvoke moves the script call to the UI thread without blocking
                             // the reader.
                             this.BeginInvoke((MethodInvoker)(() => {
-                                if (!browser.IsDisposed) {
+                                if (browser != null && !browser.IsDisposed && browser.CoreWebView2 != null) {
                                     // Serialize turns the token into a quoted JavaScript string,
                                     // so quotes in device data cannot break the script.
                                     browser.CoreWebView2.ExecuteScriptAsync($"if(typeof onKeydown === 'function') {{ onKeydown({{ cSharpSVal:{JsonSerializer.Serialize(capturedVal)}}}); }} else {{ console.log('onKeydown function not found'); }}");

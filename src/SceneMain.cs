@@ -45,7 +45,7 @@ namespace scissorsPractice
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            Bluetooth frmB = new Bluetooth();
+            using Bluetooth frmB = new Bluetooth();
             frmB.ShowDialog();
             if (frmB.allReady == false) return;
             game = new SceneGame();

@@ -10,6 +10,4 @@ mkdir -p run
 python3 stubs/login_server.py 8765 &
 trap 'kill $!' EXIT
 export HFRD_CARD="$PWD/run/card" BLUETOOTH_DEVICES="$PWD/stubs/bluetooth-devices.txt" FONTCONFIG_FILE="$PWD/stubs/fonts.conf"
-# The game page is read from html/ under the working directory.
-cd src
-mono bin/Debug/net48/scissorsPractice.exe
+mono src/bin/Debug/net48/scissorsPractice.exe

@@ -5,6 +5,7 @@ using System.Text;
 using InTheHand.Net;
 using InTheHand.Net.Bluetooth;
 using InTheHand.Net.Sockets;
+using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json.Linq;
 using scissorsPractice;
 using scissorsPractice.Properties;
@@ -159,7 +160,6 @@ public class TrainingTests : IDisposable
         Bluetooth.client = new BluetoothClient();
         Bluetooth.client.Connect(BluetoothAddress.Parse(Address), BluetoothService.SerialPort);
         TcpClient device = AcceptDevice();
-        Environment.CurrentDirectory = Path.Combine(Ui.Root, "src");
         SceneGame game = Ui.Run(() =>
         {
             var form = new SceneGame();
@@ -185,7 +185,7 @@ public class TrainingTests : IDisposable
         {
             Assert.Equal("11", Received(device, 2));
             string page = Ui.Run(() => game.browser.Controls[0].Text);
-            Assert.Contains("Page: " + Path.Combine(Ui.Root, "src", "html", "index.html"), page);
+            Assert.Contains("Page: " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", "index.html"), page);
 
             device.GetStream().Write(Encoding.UTF8.GetBytes("L:A12C\r\n"), 0, 8);
             string[] expected = { "L", ":A", "12", "C" };
@@ -198,6 +198,32 @@ public class TrainingTests : IDisposable
             Assert.False(Ui.Run(() => game.Visible));
             Assert.False(game.IsDisposed);
             Assert.Equal(0, device.GetStream().Read(new byte[1], 0, 1));
+        }
+    }
+
+    /// <summary>The page asks for a new window, as a link with target="_blank" does.</summary>
+    private static bool RequestNewWindow(SceneGame game, string uri)
+    {
+        CoreWebView2 core = game.browser.CoreWebView2;
+        var request = new CoreWebView2NewWindowRequestedEventArgs();
+        typeof(CoreWebView2NewWindowRequestedEventArgs).GetProperty("Uri").SetValue(request, uri);
+        var handlers = (EventHandler<CoreWebView2NewWindowRequestedEventArgs>)typeof(CoreWebView2).GetField("NewWindowRequested", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(core);
+        handlers(core, request);
+        return request.Handled;
+    }
+
+    [Fact]
+    public void NewWindowOpensOnlyTheGamesOwnPagesInTheView()
+    {
+        var (game, device) = OpenGame();
+        using (device)
+        {
+            Received(device, 2);
+            Assert.True(Ui.Run(() => RequestNewWindow(game, "https://example.com/")));
+            Assert.True(Ui.Run(() => RequestNewWindow(game, "https://myapp.internal/index.html")));
+            string page = "Page: " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", "index.html");
+            Assert.Equal(new[] { page, page }, Ui.Run(() => game.browser.Controls[0].Text).Split('\n').Where(l => l.StartsWith("Page")).Select(l => l.Trim()));
+            Ui.Run(() => game.Close());
         }
     }
 
