@@ -15,17 +15,17 @@ namespace scissorsPractice
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label labSystemInfo;
+        private System.Windows.Forms.Label labReaderStatus;
         private System.Windows.Forms.PictureBox picConnectStatus;
         private System.Windows.Forms.PictureBox picRfid;
         private System.Windows.Forms.Label labConnectStatus;
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private System.Windows.Forms.TextBox labUserLog;
-        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.PictureBox picLogo;
+        private System.Windows.Forms.TextBox txtUserLog;
+        private System.Windows.Forms.Label labErrorCode;
         private System.Windows.Forms.Label labNameVersion;
-        private System.Windows.Forms.TextBox labSystemLog;
-        private System.Windows.Forms.Label picLanguageIcon;
+        private System.Windows.Forms.TextBox txtSystemLog;
+        private System.Windows.Forms.Label labLanguageIcon;
         /// <summary>
         /// 清除任何使用中的資源。
         /// </summary>
@@ -48,23 +48,23 @@ namespace scissorsPractice
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Login));
             panel2 = new Panel();
-            picLanguageIcon = new Label();
+            labLanguageIcon = new Label();
             cmbLanguage = new ComboBox();
             labNameVersion = new Label();
-            pictureBox1 = new PictureBox();
+            picLogo = new PictureBox();
             panel1 = new Panel();
             picRfid = new PictureBox();
             groupBox1 = new GroupBox();
-            labUserLog = new TextBox();
-            label3 = new Label();
-            label6 = new Label();
+            txtUserLog = new TextBox();
+            labSystemInfo = new Label();
+            labErrorCode = new Label();
             labConnectStatus = new Label();
             picConnectStatus = new PictureBox();
-            label2 = new Label();
+            labReaderStatus = new Label();
             groupBox2 = new GroupBox();
-            labSystemLog = new TextBox();
+            txtSystemLog = new TextBox();
             panel2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)pictureBox1).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)picLogo).BeginInit();
             panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)picRfid).BeginInit();
             groupBox1.SuspendLayout();
@@ -75,27 +75,27 @@ namespace scissorsPractice
             // panel2
             // 
             panel2.BackColor = Color.LightSkyBlue;
-            panel2.Controls.Add(picLanguageIcon);
+            panel2.Controls.Add(labLanguageIcon);
             panel2.Controls.Add(cmbLanguage);
             panel2.Controls.Add(labNameVersion);
-            panel2.Controls.Add(pictureBox1);
+            panel2.Controls.Add(picLogo);
             panel2.Location = new Point(0, 0);
             panel2.Margin = new Padding(3, 4, 3, 4);
             panel2.Name = "panel2";
             panel2.Size = new Size(934, 131);
             panel2.TabIndex = 11;
             // 
-            // picLanguageIcon
+            // labLanguageIcon
             // 
-            picLanguageIcon.BackColor = Color.LightSkyBlue;
-            picLanguageIcon.Font = new Font("Segoe UI", 20.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
-            picLanguageIcon.ForeColor = Color.DarkBlue;
-            picLanguageIcon.Location = new Point(750, 19);
-            picLanguageIcon.Name = "picLanguageIcon";
-            picLanguageIcon.Size = new Size(36, 37);
-            picLanguageIcon.TabIndex = 101;
-            picLanguageIcon.Text = "🌐";
-            picLanguageIcon.TextAlign = ContentAlignment.MiddleCenter;
+            labLanguageIcon.BackColor = Color.LightSkyBlue;
+            labLanguageIcon.Font = new Font("Segoe UI", 20.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            labLanguageIcon.ForeColor = Color.DarkBlue;
+            labLanguageIcon.Location = new Point(750, 19);
+            labLanguageIcon.Name = "labLanguageIcon";
+            labLanguageIcon.Size = new Size(36, 37);
+            labLanguageIcon.TabIndex = 101;
+            labLanguageIcon.Text = "🌐";
+            labLanguageIcon.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // cmbLanguage
             // 
@@ -120,16 +120,16 @@ namespace scissorsPractice
             labNameVersion.Text = "-------------------------";
             labNameVersion.TextAlign = ContentAlignment.MiddleCenter;
             // 
-            // pictureBox1
+            // picLogo
             // 
-            pictureBox1.Image = Properties.Resources.emvlogo_banner_with_slogan;
-            pictureBox1.Location = new Point(3, 3);
-            pictureBox1.Margin = new Padding(3, 4, 3, 4);
-            pictureBox1.Name = "pictureBox1";
-            pictureBox1.Size = new Size(931, 82);
-            pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
-            pictureBox1.TabIndex = 12;
-            pictureBox1.TabStop = false;
+            picLogo.Image = Properties.Resources.emvlogo_banner_with_slogan;
+            picLogo.Location = new Point(3, 3);
+            picLogo.Margin = new Padding(3, 4, 3, 4);
+            picLogo.Name = "picLogo";
+            picLogo.Size = new Size(931, 82);
+            picLogo.SizeMode = PictureBoxSizeMode.Zoom;
+            picLogo.TabIndex = 12;
+            picLogo.TabStop = false;
             // 
             // panel1
             // 
@@ -155,8 +155,8 @@ namespace scissorsPractice
             // groupBox1
             // 
             groupBox1.BackColor = SystemColors.Control;
-            groupBox1.Controls.Add(labUserLog);
-            groupBox1.Controls.Add(label3);
+            groupBox1.Controls.Add(txtUserLog);
+            groupBox1.Controls.Add(labSystemInfo);
             groupBox1.Location = new Point(0, 399);
             groupBox1.Margin = new Padding(3, 4, 3, 4);
             groupBox1.Name = "groupBox1";
@@ -165,38 +165,38 @@ namespace scissorsPractice
             groupBox1.TabIndex = 15;
             groupBox1.TabStop = false;
             // 
-            // labUserLog
+            // txtUserLog
             // 
-            labUserLog.BackColor = SystemColors.Control;
-            labUserLog.BorderStyle = BorderStyle.None;
-            labUserLog.Font = new Font("PMingLiU", 12F);
-            labUserLog.Location = new Point(167, 36);
-            labUserLog.Multiline = true;
-            labUserLog.Name = "labUserLog";
-            labUserLog.ReadOnly = true;
-            labUserLog.Size = new Size(753, 46);
-            labUserLog.TabIndex = 9;
+            txtUserLog.BackColor = SystemColors.Control;
+            txtUserLog.BorderStyle = BorderStyle.None;
+            txtUserLog.Font = new Font("PMingLiU", 12F);
+            txtUserLog.Location = new Point(167, 36);
+            txtUserLog.Multiline = true;
+            txtUserLog.Name = "txtUserLog";
+            txtUserLog.ReadOnly = true;
+            txtUserLog.Size = new Size(753, 46);
+            txtUserLog.TabIndex = 9;
             // 
-            // label3
+            // labSystemInfo
             // 
-            label3.Font = new Font("PMingLiU", 12F);
-            label3.ImageAlign = ContentAlignment.MiddleLeft;
-            label3.Location = new Point(61, 36);
-            label3.Name = "label3";
-            label3.Size = new Size(98, 46);
-            label3.TabIndex = 5;
-            label3.Text = "系統信息:";
-            label3.TextAlign = ContentAlignment.TopRight;
+            labSystemInfo.Font = new Font("PMingLiU", 12F);
+            labSystemInfo.ImageAlign = ContentAlignment.MiddleLeft;
+            labSystemInfo.Location = new Point(61, 36);
+            labSystemInfo.Name = "labSystemInfo";
+            labSystemInfo.Size = new Size(98, 46);
+            labSystemInfo.TabIndex = 5;
+            labSystemInfo.Text = "系統信息:";
+            labSystemInfo.TextAlign = ContentAlignment.TopRight;
             // 
-            // label6
+            // labErrorCode
             // 
-            label6.Font = new Font("PMingLiU", 12F);
-            label6.Location = new Point(73, 60);
-            label6.Name = "label6";
-            label6.Size = new Size(90, 26);
-            label6.TabIndex = 7;
-            label6.Text = "錯誤碼:";
-            label6.TextAlign = ContentAlignment.TopRight;
+            labErrorCode.Font = new Font("PMingLiU", 12F);
+            labErrorCode.Location = new Point(73, 60);
+            labErrorCode.Name = "labErrorCode";
+            labErrorCode.Size = new Size(90, 26);
+            labErrorCode.TabIndex = 7;
+            labErrorCode.Text = "錯誤碼:";
+            labErrorCode.TextAlign = ContentAlignment.TopRight;
             // 
             // labConnectStatus
             // 
@@ -219,23 +219,23 @@ namespace scissorsPractice
             picConnectStatus.TabIndex = 2;
             picConnectStatus.TabStop = false;
             // 
-            // label2
+            // labReaderStatus
             // 
-            label2.AutoSize = true;
-            label2.Font = new Font("PMingLiU", 12F, FontStyle.Regular, GraphicsUnit.Point, 136);
-            label2.Location = new Point(40, 27);
-            label2.Name = "label2";
-            label2.Size = new Size(123, 16);
-            label2.TabIndex = 0;
-            label2.Text = "會員讀卡器狀態:";
+            labReaderStatus.AutoSize = true;
+            labReaderStatus.Font = new Font("PMingLiU", 12F, FontStyle.Regular, GraphicsUnit.Point, 136);
+            labReaderStatus.Location = new Point(40, 27);
+            labReaderStatus.Name = "labReaderStatus";
+            labReaderStatus.Size = new Size(123, 16);
+            labReaderStatus.TabIndex = 0;
+            labReaderStatus.Text = "會員讀卡器狀態:";
             // 
             // groupBox2
             // 
             groupBox2.BackColor = SystemColors.Control;
-            groupBox2.Controls.Add(labSystemLog);
-            groupBox2.Controls.Add(label6);
+            groupBox2.Controls.Add(txtSystemLog);
+            groupBox2.Controls.Add(labErrorCode);
             groupBox2.Controls.Add(labConnectStatus);
-            groupBox2.Controls.Add(label2);
+            groupBox2.Controls.Add(labReaderStatus);
             groupBox2.Controls.Add(picConnectStatus);
             groupBox2.Location = new Point(0, 493);
             groupBox2.Margin = new Padding(3, 4, 3, 4);
@@ -245,17 +245,17 @@ namespace scissorsPractice
             groupBox2.TabIndex = 16;
             groupBox2.TabStop = false;
             // 
-            // labSystemLog
+            // txtSystemLog
             // 
-            labSystemLog.BackColor = SystemColors.Control;
-            labSystemLog.BorderStyle = BorderStyle.None;
-            labSystemLog.Font = new Font("Microsoft JhengHei UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 136);
-            labSystemLog.Location = new Point(173, 60);
-            labSystemLog.Multiline = true;
-            labSystemLog.Name = "labSystemLog";
-            labSystemLog.ReadOnly = true;
-            labSystemLog.Size = new Size(753, 46);
-            labSystemLog.TabIndex = 8;
+            txtSystemLog.BackColor = SystemColors.Control;
+            txtSystemLog.BorderStyle = BorderStyle.None;
+            txtSystemLog.Font = new Font("Microsoft JhengHei UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 136);
+            txtSystemLog.Location = new Point(173, 60);
+            txtSystemLog.Multiline = true;
+            txtSystemLog.Name = "txtSystemLog";
+            txtSystemLog.ReadOnly = true;
+            txtSystemLog.Size = new Size(753, 46);
+            txtSystemLog.TabIndex = 8;
             // 
             // Login
             // 
@@ -276,7 +276,7 @@ namespace scissorsPractice
             FormClosed += Login_FormClosed;
             Load += Login_Load;
             panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)pictureBox1).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picLogo).EndInit();
             panel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)picRfid).EndInit();
             groupBox1.ResumeLayout(false);

@@ -495,14 +495,14 @@ namespace scissorsPractice
         /// </summary>
         private void setLogInfo(string strSystemLog, string strUserLog, string strConnectStatus, string connectStatusColor)
         {
-            labSystemLog.BeginInvoke((MethodInvoker)delegate ()
+            txtSystemLog.BeginInvoke((MethodInvoker)delegate ()
             {
-                labSystemLog.Text = strSystemLog;
+                txtSystemLog.Text = strSystemLog;
             });
 
-            labUserLog.BeginInvoke((MethodInvoker)delegate ()
+            txtUserLog.BeginInvoke((MethodInvoker)delegate ()
             {
-                labUserLog.Text = strUserLog;
+                txtUserLog.Text = strUserLog;
             });
 
             labConnectStatus.BeginInvoke((MethodInvoker)delegate ()
@@ -550,7 +550,7 @@ namespace scissorsPractice
             Common.productName = productName;
             // e.g. a product name of "X" with version "1.2" gives "X v.1.2".
             Common.productNameVersion = productName + " v." + Common.version;
-            pictureBox1.Image = Common.logoImg;
+            picLogo.Image = Common.logoImg;
             labNameVersion.Text = Common.productNameVersion;
             if (Common.debugMode)
             {
@@ -560,10 +560,10 @@ namespace scissorsPractice
 
 
             // 更新本頁文字
-            label2.Text = LocalManager.GetString("ReaderStatus");
-            label3.Text = LocalManager.GetString("SystemInfo");
+            labReaderStatus.Text = LocalManager.GetString("ReaderStatus");
+            labSystemInfo.Text = LocalManager.GetString("SystemInfo");
 
-            label6.Text = LocalManager.GetString("ErrorCode");
+            labErrorCode.Text = LocalManager.GetString("ErrorCode");
         }
 
         private void cmbLanguage_SelectedIndexChanged(object sender, EventArgs e)

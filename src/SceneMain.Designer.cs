@@ -30,7 +30,7 @@ namespace scissorsPractice
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SceneMain));
             btnTraining = new Button();
-            pictureBox1 = new PictureBox();
+            picLogo = new PictureBox();
             labNameVersion = new Label();
             grbUserInfo = new GroupBox();
             label2 = new Label();
@@ -39,7 +39,7 @@ namespace scissorsPractice
             labName = new Label();
             txtUserId = new TextBox();
             labUserId = new Label();
-            ((System.ComponentModel.ISupportInitialize)pictureBox1).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)picLogo).BeginInit();
             grbUserInfo.SuspendLayout();
             SuspendLayout();
             // 
@@ -53,17 +53,17 @@ namespace scissorsPractice
             btnTraining.TabIndex = 20;
             btnTraining.Text = "訓練";
             btnTraining.UseVisualStyleBackColor = true;
-            btnTraining.Click += button1_Click;
+            btnTraining.Click += btnTraining_Click;
             // 
-            // pictureBox1
+            // picLogo
             // 
-            pictureBox1.Image = Properties.Resources.emvlogo_banner_with_slogan;
-            pictureBox1.Location = new Point(0, 3);
-            pictureBox1.Name = "pictureBox1";
-            pictureBox1.Size = new Size(845, 99);
-            pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
-            pictureBox1.TabIndex = 32;
-            pictureBox1.TabStop = false;
+            picLogo.Image = Properties.Resources.emvlogo_banner_with_slogan;
+            picLogo.Location = new Point(0, 3);
+            picLogo.Name = "picLogo";
+            picLogo.Size = new Size(845, 99);
+            picLogo.SizeMode = PictureBoxSizeMode.Zoom;
+            picLogo.TabIndex = 32;
+            picLogo.TabStop = false;
             // 
             // labNameVersion
             // 
@@ -160,7 +160,7 @@ namespace scissorsPractice
             ClientSize = new Size(845, 420);
             Controls.Add(grbUserInfo);
             Controls.Add(labNameVersion);
-            Controls.Add(pictureBox1);
+            Controls.Add(picLogo);
             Controls.Add(btnTraining);
             Icon = (Icon)resources.GetObject("$this.Icon");
             Margin = new Padding(4);
@@ -169,7 +169,7 @@ namespace scissorsPractice
             StartPosition = FormStartPosition.CenterParent;
             FormClosing += SceneMain_FormClosing;
             Load += SceneMain_Load;
-            ((System.ComponentModel.ISupportInitialize)pictureBox1).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picLogo).EndInit();
             grbUserInfo.ResumeLayout(false);
             grbUserInfo.PerformLayout();
             ResumeLayout(false);
@@ -177,7 +177,7 @@ namespace scissorsPractice
 
         #endregion
         private Button btnTraining;
-        private PictureBox pictureBox1;
+        private PictureBox picLogo;
         private Label labNameVersion;
         private GroupBox grbUserInfo;
         private TextBox txtName;

@@ -37,13 +37,13 @@ namespace scissorsPractice
             labUserId.Text = LocalManager.GetString("UserId");
             grbUserInfo.Text = LocalManager.GetString("UserInfo");
             btnTraining.Text = LocalManager.GetString("Training");
-            pictureBox1.Image = Common.logoImg;
+            picLogo.Image = Common.logoImg;
         }
         /// <summary>
         /// The game opens only if the modal Bluetooth dialog reports allReady. Each successful
         /// click creates a new SceneGame.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnTraining_Click(object sender, EventArgs e)
         {
             using Bluetooth frmB = new Bluetooth();
             frmB.ShowDialog();

@@ -59,7 +59,7 @@ public class LoginTests : IDisposable
         Open();
         Assert.Equal("Scissors Practice v.1.0.0", Text("labNameVersion"));
         Assert.Equal("Scissors Practice", Ui.Run(() => login.Text));
-        Assert.Equal("Member Reader Status:", Text("label2"));
+        Assert.Equal("Member Reader Status:", Text("labReaderStatus"));
     }
 
     [Fact]
@@ -68,16 +68,16 @@ public class LoginTests : IDisposable
         Open("zh-CN");
         Assert.Equal(2, Ui.Run(() => Ui.Find<ComboBox>(login, "cmbLanguage").SelectedIndex));
         Assert.Equal("剪刀练习 v.1.0.0", Text("labNameVersion"));
-        Assert.Equal("会员读卡器状态:", Text("label2"));
+        Assert.Equal("会员读卡器状态:", Text("labReaderStatus"));
 
         Ui.Run(() => Ui.Find<ComboBox>(login, "cmbLanguage").SelectedIndex = 1);
         Assert.Equal("剪刀練習 v.1.0.0", Text("labNameVersion"));
-        Assert.Equal("系統信息:", Text("label3"));
+        Assert.Equal("系統信息:", Text("labSystemInfo"));
         Assert.Equal(Language.ZH_TW, LocalManager.CurrentLanguage);
 
         Ui.Run(() => Ui.Find<ComboBox>(login, "cmbLanguage").SelectedIndex = 0);
         Assert.Equal("Scissors Practice v.1.0.0", Text("labNameVersion"));
-        Assert.Equal("Error Code:", Text("label6"));
+        Assert.Equal("Error Code:", Text("labErrorCode"));
     }
 
     [Fact]
@@ -85,13 +85,13 @@ public class LoginTests : IDisposable
     {
         File.Delete(card);
         Open();
-        Expect("labSystemLog", "LO93  Sys_Open failed");
-        Assert.Equal("Reader not ready. Please reconnect the reader.", Text("labUserLog"));
+        Expect("txtSystemLog", "LO93  Sys_Open failed");
+        Assert.Equal("Reader not ready. Please reconnect the reader.", Text("txtUserLog"));
         Assert.Equal("Not Connected", Text("labConnectStatus"));
 
         File.WriteAllText(card, "");
-        Expect("labUserLog", ReaderConnected);
-        Assert.Equal("", Text("labSystemLog"));
+        Expect("txtUserLog", ReaderConnected);
+        Assert.Equal("", Text("txtSystemLog"));
         Assert.Equal("Already Connected", Text("labConnectStatus"));
     }
 
@@ -100,7 +100,7 @@ public class LoginTests : IDisposable
     {
         Open();
         File.WriteAllText(card, "04a1b2c3\n");
-        Expect("labUserLog", "Cloud service verification successful, logging into the system...");
+        Expect("txtUserLog", "Cloud service verification successful, logging into the system...");
         Form main = null;
         Ui.WaitFor(() => (main = Ui.OpenForm(f => f is SceneMain)) != null);
         File.WriteAllText(card, "");
@@ -113,7 +113,7 @@ public class LoginTests : IDisposable
 
         Ui.Run(() => main.Close());
         Ui.WaitFor(() => login.Visible);
-        Expect("labUserLog", ReaderConnected);
+        Expect("txtUserLog", ReaderConnected);
     }
 
     [Fact]
@@ -121,13 +121,13 @@ public class LoginTests : IDisposable
     {
         Open();
         File.WriteAllText(card, "DEADBEEF");
-        Expect("labUserLog", "This card is not registered.");
-        Assert.StartsWith("LO227", Text("labSystemLog"));
+        Expect("txtUserLog", "This card is not registered.");
+        Assert.StartsWith("LO227", Text("txtSystemLog"));
         Assert.Equal(PictureBoxSizeMode.CenterImage, Ui.Run(() => Ui.Find<PictureBox>(login, "picRfid").SizeMode));
 
         File.WriteAllText(card, "");
         Ui.WaitFor(() => Ui.Find<PictureBox>(login, "picRfid").SizeMode == PictureBoxSizeMode.Zoom);
-        Expect("labUserLog", ReaderConnected);
+        Expect("txtUserLog", ReaderConnected);
     }
 
     [Fact]
@@ -137,7 +137,7 @@ public class LoginTests : IDisposable
         server.WaitForExit();
         Open();
         File.WriteAllText(card, "DEADBEEF");
-        Expect("labUserLog", "Network transmission or reception error. Card RFID:DEADBEEF");
-        Assert.StartsWith("LO228", Text("labSystemLog"));
+        Expect("txtUserLog", "Network transmission or reception error. Card RFID:DEADBEEF");
+        Assert.StartsWith("LO228", Text("txtSystemLog"));
     }
 }
