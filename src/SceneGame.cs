@@ -56,10 +56,10 @@ namespace scissorsPractice {
                 );
                 // Requests for a new window are cancelled. A link to this game's own pages opens in
                 // this view instead; any other site is not opened, as it would reach the host object.
-                browser.CoreWebView2.NewWindowRequested += (s, cc) => {
-                    cc.Handled = true;
-                    if (!string.IsNullOrEmpty(cc.Uri) && cc.Uri.StartsWith($"https://{VIRTUAL_HOST}/", StringComparison.OrdinalIgnoreCase)) {
-                        browser.CoreWebView2.Navigate(cc.Uri);
+                browser.CoreWebView2.NewWindowRequested += (s, args) => {
+                    args.Handled = true;
+                    if (!string.IsNullOrEmpty(args.Uri) && args.Uri.StartsWith($"https://{VIRTUAL_HOST}/", StringComparison.OrdinalIgnoreCase)) {
+                        browser.CoreWebView2.Navigate(args.Uri);
                     }
                 };
                 SceneBridge bridge = new SceneBridge(this);
@@ -118,14 +118,14 @@ namespace scissorsPractice {
                     if (toleranceError < 20) {
                         if (Bluetooth.client.Connected) continue;
                     }
-                    ErrorMessage();
+                    stopBluetooth();
                     break;
                 }
             });
             #endregion Bluetooth
         }
         /// <summary>
-        /// JAVASCRIME用
+        /// JavaScript 用
         /// </summary>
         /// <returns></returns>
         public string getCommonObject() {
@@ -162,9 +162,9 @@ namespace scissorsPractice {
             peerStream.Write(writeValue, 0, writeValue.Length);
         }
         /// <summary>
-        /// No message is shown here. This only stops the reader and closes the stream.
+        /// Stops the reader and closes the stream.
         /// </summary>
-        private void ErrorMessage() {
+        private void stopBluetooth() {
             bluetoothStop = true;
             bluetoothThread.Wait(2000);
             Thread.Sleep(100);
