@@ -154,7 +154,7 @@ namespace scissorsPractice
                                             // Only meaningful after a successful Anticollision,
                                             // which fills it with the ID length. When no card is
                                             // found, rfid stays "" and this value is never used.
-                                            byte pRes_Length = (byte)0xff;
+                                            byte pRes_Length = 0xff;
                                             byte pRes_Size = 0;
                                             bool bFound = false;
 
@@ -194,9 +194,8 @@ namespace scissorsPractice
                                                         char[] dstHEXString = { HEXCHARS[(pSnr[i] >> 4) & 0xF], HEXCHARS[pSnr[i] & 0xF] };
                                                         str = new string(dstHEXString);
                                                     }
-                                                    catch (Exception err)
+                                                    catch (Exception)
                                                     {
-                                                        Exception str5 = new Exception("byteHEX()Error: " + err.Message);
                                                     }
 
                                                     rfid += str;
